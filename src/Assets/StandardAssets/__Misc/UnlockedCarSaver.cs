@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class UnlockedCarSaver : MonoBehaviour {
+
+    public void ShowUnlockedCarInGarage(int actualCar)
+    {
+        PlayerPrefs.SetInt("actualCar", actualCar);
+    }
+}

@@ -1,0 +1,40 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityScript.Lang;
+
+[System.Serializable]
+public class BestTimeWorld3 : MonoBehaviour
+{
+    public int numLevels;
+    public Array bestTimeLevel, bestTimeText;
+
+    public BestTimeWorld3()
+    {
+        this.bestTimeLevel = new Array(this.numLevels);
+        this.bestTimeText = new Array(this.numLevels);
+    }
+
+    public virtual void Start()
+    {
+        this.numLevels = PlayerPrefs.GetInt("TotalLevelsWorld3");
+        for (var j = 1; j <= this.numLevels; j++)
+        {
+            this.bestTimeLevel[j] = PlayerPrefs.GetFloat("Level3_Main" + "_" + j + "_BestTime");
+            this.bestTimeText[j] = GameObject.Find("BestTimeText" + j).GetComponent <Text>();
+            if ((float) this.bestTimeLevel[j] == 0)
+            {
+                var emptyText = (Text) this.bestTimeText[j];
+                emptyText.text = "Best: --:--";
+            }
+            else
+            {
+                var timeText = (Text) this.bestTimeText[j];
+                timeText.text = ("Best: " + this.bestTimeLevel[j]) + " sec";
+            }
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}

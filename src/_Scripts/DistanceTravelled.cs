@@ -1,0 +1,44 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityScript.Lang;
+
+[System.Serializable]
+public class DistanceTravelled : MonoBehaviour
+{
+    public float distanceTravelled, kmTravelled;
+    public Text kmTravelledText;
+    public Vector3 lastPosition;
+    public WheelCollider anyWheelCollider;
+    public bool isGrounded;
+
+    public virtual void Awake()
+    {
+        this.kmTravelledText = GameObject.Find("kmTravelledText").GetComponent <Text>();
+        this.anyWheelCollider = (WheelCollider) this.GetComponentInChildren(typeof(WheelCollider));
+    }
+
+    public virtual void Start()
+    {
+        this.distanceTravelled = PlayerPrefs.GetFloat("distanceTravelled");
+        this.lastPosition = this.transform.position;
+    }
+
+    public virtual void Update()
+    {
+        var local = default(WheelHit);
+        this.isGrounded = this.anyWheelCollider.GetGroundHit(out local);
+        if (this.isGrounded)
+        {
+            this.distanceTravelled += Vector3.Distance(this.transform.position, this.lastPosition);
+        }
+
+        this.lastPosition = this.transform.position;
+        this.kmTravelled = this.distanceTravelled / 1000;
+        this.kmTravelledText.text = this.kmTravelled.ToString("f2") + " km";
+        PlayerPrefs.SetFloat("distanceTravelled", this.distanceTravelled);
+    }
+
+    public virtual void Main()
+    {
+    }
+}

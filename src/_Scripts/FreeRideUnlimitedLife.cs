@@ -1,0 +1,17 @@
+using UnityEngine;
+
+[System.Serializable]
+public class FreeRideUnlimitedLife : MonoBehaviour
+{
+    public virtual void Start()
+    {
+    }
+
+    public virtual void Update()
+    {
+    }
+
+    public virtual void Main()
+    {
+    }
+}
