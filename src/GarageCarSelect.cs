@@ -106,7 +106,7 @@ public class GarageCarSelect : MonoBehaviour{
     /* ######################## Start ######################## */
     public void Start () {
 		/* ######### Set and get variables for kmNeededForCar1-8 and pickUpsNeededForCar1-8 ######################### */
-		totalPickUpsCollectedCar1 = PlayerPrefs.GetInt ("totalPickUpsCollectedCar1");
+		totalPickUpsCollectedCar1 = PlayerPrefs.GetInt ("totalPickUpsCollectedForCar1");
 		pickUpsRemainingCar1 = pickUpsNeededForCar1 - totalPickUpsCollectedCar1;
 		pickUpsTextCar1.text = pickUpsRemainingCar1 + " PickUps remaining";
 

@@ -39,6 +39,12 @@ public class GarageUnlockCarByXP : MonoBehaviour {
         car6Unlocked = PlayerPrefs.GetInt("car6Unlocked");
         car7Unlocked = PlayerPrefs.GetInt("car7Unlocked");
         car8Unlocked = PlayerPrefs.GetInt("car8Unlocked");
+        PlayerPrefs.SetInt("Car3Value", xpNeededForCar3);
+        PlayerPrefs.SetInt("Car4Value", xpNeededForCar4);
+        PlayerPrefs.SetInt("Car5Value", xpNeededForCar5);
+        PlayerPrefs.SetInt("Car6Value", xpNeededForCar6);
+        PlayerPrefs.SetInt("Car7Value", xpNeededForCar7);
+        PlayerPrefs.SetInt("Car8Value", xpNeededForCar8);
 
 
 

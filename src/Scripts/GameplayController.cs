@@ -96,6 +96,8 @@ public class GameplayController : MonoBehaviour
 	timerText = GameObject.Find("Timer").GetComponent<Text>();
 
 	carScript = GameObject.FindGameObjectWithTag("car").GetComponent<Car>();
+	trailerObject = GameObject.FindGameObjectWithTag("trailer");
+	isTrailer = trailerObject != null;
 
 		if(GameObject.Find("Music") != null){
         		musicBackground = GameObject.Find("Music").GetComponent<AudioSource>();

@@ -27,7 +27,7 @@ public class ShareToUnlockCars : MonoBehaviour {
         {
             Application.OpenURL("https://www.facebook.com/sharer/sharer.php?u=https://play.google.com/store/apps/details?id=com.example.policecarsimulator");
             Invoke("HideNoInternetText", 3.0f);
-            PlayerPrefs.SetInt("Car1", 3);
+            PlayerPrefs.SetInt("car1Unlocked", 1);
             SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex);
         }
     }
@@ -47,7 +47,7 @@ public class ShareToUnlockCars : MonoBehaviour {
             //unlock car
             Application.OpenURL("http://twitter.com/home?status=https://play.google.com/store/apps/details?id=com.example.policecarsimulator");
             Invoke("HideNoInternetText", 3.0f);
-            PlayerPrefs.SetInt("Car2", 3);
+            PlayerPrefs.SetInt("car2Unlocked", 1);
             SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex);
         }
     }
