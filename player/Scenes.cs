@@ -132,7 +132,7 @@ public static class Scenes
     {
         O("GameManager").With<CharacterSpawner>().With<UnlockCarMessages>().With<PauseController>().With<Controls>()
             .With<XPManager>().With<XPHudDisplay>().With<LevelLoader>();
-        GameObject game = O("game", tag: "game").With<GameplayController>(g => g.timeLeft = timeLeft).With<GoogleMobileAdsDemoScript>()
+        GameObject game = O("game", tag: "game").With<GameplayController>(g => { g.timeLeft = timeLeft; g.timerDelay = 3; }).With<GoogleMobileAdsDemoScript>()
             .With<XPToWinThisLevel>(x => x.xpToWinThisLevel = xp).With<LevelNameAndNumber>(l => l.levelName = levelName);
         GameObject gui = O("GUI");
         O("Timer", gui).With<Text>().With<AudioSource>();
@@ -175,6 +175,7 @@ public static class Scenes
         O("Wheel", car, 1, 0, 1.5f).With<Wheel>(w => w.wCollider = wheelCollider.GetComponent<WheelCollider>());
         GameObject girofar = O("Girofar", car, 0, 1, 0, "girofar");
         girofar.With<AnimatedLights>(a => { a.redLight = O("RedLight", girofar); a.blueLight = O("BlueLight", girofar); });
+        girofar.GetComponent<AnimatedLights>().blueLight.SetActive(false);
         O("Hook", car, 0, 0, -3, "hook");
         return car;
     }

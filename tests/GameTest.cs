@@ -54,7 +54,7 @@ public abstract class GameTest : IDisposable
     protected static void WinParking(int level = 0)
     {
         Load("World1");
-        Do("click GameManager SelectLevel " + level, "drive 0 0 10", "wait 4", "drive 0 0 0", "wait 1.2");
+        Do("click GameManager SelectLevel " + level, "wait 4", "drive 0 0 10", "wait 4", "drive 0 0 0", "wait 1.2");
         Assert.True(Shown("Win"));
     }
 }
