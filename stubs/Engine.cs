@@ -102,11 +102,11 @@ namespace StandIn
             time += Time.deltaTime;
             keys = queuedKeys; queuedKeys = new HashSet<string>();
             foreach (Component c in Live()) if (!c.started) { c.started = true; Send(c, "Start"); }
-            foreach (Component c in Live()) Send(c, "FixedUpdate");
+            foreach (Component c in Live()) if (c.started) Send(c, "FixedUpdate");
             Physics.Simulate();
-            foreach (Component c in Live()) Send(c, "Update");
+            foreach (Component c in Live()) if (c.started) Send(c, "Update");
             foreach (Routine r in routines.ToArray()) r.Resume();
-            foreach (Component c in Live()) Send(c, "OnGUI");
+            foreach (Component c in Live()) if (c.started) Send(c, "OnGUI");
             keys.Clear();
         }
 
