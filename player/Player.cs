@@ -47,6 +47,7 @@ public static class Player
                     if (w[1] != "Fire1" && !Enum.TryParse(w[1], out KeyCode _)) return "no key " + w[1] + "\n";
                     Engine.Press(w[1]);
                     Engine.Step();
+                    Engine.Step();
                     return "";
                 case "click": return Click(w[1], w[2], w.Count > 3 ? w[3] : null);
                 case "type":
