@@ -66,7 +66,7 @@ public static class Player
                 default: return "unknown command " + w[0] + "\n";
             }
         }
-        catch (Exception e) when (e is ArgumentException || e is FormatException || e is NullReferenceException)
+        catch (Exception e) when (e is ArgumentException || e is FormatException)
         {
             return e.Message + "\n";
         }

@@ -90,7 +90,12 @@ namespace StandIn
             foreach (Transform child in o.transform.children.ToArray()) Awaken(child.gameObject);
         }
 
-        internal static void Deactivated() => routines.RemoveAll(r => !r.owner.gameObject.activeInHierarchy);
+        /// <summary>Stops the coroutines of scripts whose object is no longer active.</summary>
+        internal static void Deactivated()
+        {
+            foreach (Routine r in routines) r.stopped |= !r.owner.gameObject.activeInHierarchy;
+            routines.RemoveAll(r => r.stopped);
+        }
 
         public static void Press(string key) => queuedKeys.Add(key);
 
@@ -213,6 +218,7 @@ namespace StandIn
         {
             public MonoBehaviour owner;
             public IEnumerator body;
+            public bool stopped;
             double wakeAt;
             int yieldedAt;
 
@@ -229,8 +235,8 @@ namespace StandIn
 
             public void Resume()
             {
-                if (!routines.Contains(this) || frame <= yieldedAt || time + 1e-6 < wakeAt) return;
-                if (owner.gameObject.destroyed || !owner.gameObject.activeInHierarchy || !Advance()) routines.Remove(this);
+                if (stopped || owner.gameObject.destroyed || frame <= yieldedAt || time + 1e-6 < wakeAt) return;
+                if (!Advance()) routines.Remove(this);
             }
         }
     }

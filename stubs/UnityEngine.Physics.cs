@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine's physics, plain: rigidbodies move by their velocity, colliders are boxes centred
 // on their objects that report when they start to overlap, and the ground is the plane y = 0.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using StandIn;
@@ -54,7 +55,7 @@ namespace UnityEngine
         public float steerAngle;
 
         /// <summary>Turns per minute of a wheel that rolls with its car.</summary>
-        public float rpm => attachedRigidbody == null ? 0 : attachedRigidbody.velocity.magnitude / (2 * 3.14159265f * radius) * 60;
+        public float rpm => attachedRigidbody == null ? 0 : attachedRigidbody.velocity.magnitude / (float)(2 * Math.PI * radius) * 60;
 
         public bool GetGroundHit(out WheelHit hit)
         {
