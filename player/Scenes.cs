@@ -197,7 +197,7 @@ public static class Scenes
         Level("Trailer", 180, 1500);
         O("CountDown").With<StartCountDown>();
         Labels(O("panelBlock"), "guiCountDown");
-        GameObject trailer = Box("Trailer", 0, -6, 2, 4, "trailer").With<Rigidbody>().With<Guide>(g => g.connectSpeed = 1).With<Trailer>();
+        GameObject trailer = Box("Trailer", 0, -6, 2, 4, "trailer").With<Rigidbody>().With<Guide>(g => g.connectSpeed = 1).With<Trailer>().With<Cargo>();
         foreach (float z in new[] { -1.5f, 1.5f })
             foreach (float x in new[] { -1f, 1f }) O("Sensor", trailer, x, 0, z, "sensor");
         O("Sensor", trailer, 0, 0, 0, "sensor");
