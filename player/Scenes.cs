@@ -180,14 +180,20 @@ public static class Scenes
         return car;
     }
 
+    /// <summary>The 3-2-1-0 countdown that blocks the screen at the start of a level.</summary>
+    static void CountDown()
+    {
+        O("CountDown").With<StartCountDown>();
+        Labels(O("panelBlock"), "guiCountDown");
+    }
+
     static Action<GameObject> Damage = car => car.With<PlayerCarDamage>(d => d.playerCarControllerV2Script = car.GetComponent<RCCCarControllerV2>());
 
     static void Parking()
     {
         Level("Parking", 120, 1000);
         Box("ParkingSpot", 0, 40, 4, 6, trigger: true).With<CarParkingSpot>();
-        O("CountDown").With<StartCountDown>();
-        Labels(O("panelBlock"), "guiCountDown");
+        CountDown();
         O("Help").With<HelpScreen>();
         O("HelpScreen");
     }
@@ -195,8 +201,7 @@ public static class Scenes
     static void TrailerLevel()
     {
         Level("Trailer", 180, 1500);
-        O("CountDown").With<StartCountDown>();
-        Labels(O("panelBlock"), "guiCountDown");
+        CountDown();
         GameObject trailer = Box("Trailer", 0, -6, 2, 4, "trailer").With<Rigidbody>().With<Guide>(g => g.connectSpeed = 1).With<Trailer>().With<Cargo>();
         foreach (float z in new[] { -1.5f, 1.5f })
             foreach (float x in new[] { -1f, 1f }) O("Sensor", trailer, x, 0, z, "sensor");
@@ -209,8 +214,7 @@ public static class Scenes
     static void Objectives()
     {
         Level("Objectives", 180, 2000).With<ObjectiveManager>(m => m.obiectiveIntermediare = 3);
-        O("CountDown").With<StartCountDown>();
-        Labels(O("panelBlock"), "guiCountDown");
+        CountDown();
         Box("ParkingSpot1", 0, 20, 4, 6, trigger: true).With<Objective1>();
         Box("ParkingSpot2", 0, 40, 4, 6, trigger: true).With<Objective2>();
         Box("ParkingSpot3", 0, 60, 4, 6, trigger: true).With<Objective3>();
