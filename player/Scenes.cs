@@ -114,7 +114,7 @@ public static class Scenes
         O("GameManager").With<CompletedGameModes>().With<LevelLoader>().With<BackButton2Garage>().With<ResetSoundTime>();
         for (int n = 1; n <= 4; n++)
         {
-            O("Mode" + n).With<Button>().With<LevelLoader>();
+            O("Mode" + n).With<Button>().With<LevelLoader>().With<LevelSelect>(s => { s.worldNumber = n; s.numLevels = 3; });
             O("CompletedText" + n);
             if (n > 1) Labels(O("LockMode" + n), "LockTextUI" + n);
         }

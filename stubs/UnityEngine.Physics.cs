@@ -37,15 +37,11 @@ namespace UnityEngine
         public GameObject gameObject { get; }
     }
 
-    public struct WheelHit
-    {
-        public Vector3 point;
-    }
+    public struct WheelHit { }
 
     public struct RaycastHit
     {
         public Vector3 point;
-        public float distance;
     }
 
     public class WheelCollider : Collider
@@ -59,9 +55,8 @@ namespace UnityEngine
 
         public bool GetGroundHit(out WheelHit hit)
         {
-            bool grounded = Physics.Raycast(transform.position, Vector3.down, out RaycastHit ray, radius + suspensionDistance);
-            hit = new WheelHit { point = ray.point };
-            return grounded;
+            hit = new WheelHit();
+            return Physics.Raycast(transform.position, Vector3.down, out RaycastHit _, radius + suspensionDistance);
         }
     }
 
@@ -75,7 +70,7 @@ namespace UnityEngine
             if (d.y >= 0 || origin.y < 0) return false;
             float distance = origin.y / -d.y;
             if (distance > maxDistance) return false;
-            hitInfo = new RaycastHit { point = origin + d * distance, distance = distance };
+            hitInfo = new RaycastHit { point = origin + d * distance };
             return true;
         }
 

@@ -7,7 +7,6 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         public int buildIndex;
-        public string name;
     }
 
     public static class SceneManager
@@ -21,12 +20,8 @@ namespace UnityEngine.SceneManagement
             else Engine.RequestLoad(index);
         }
 
-        public static AsyncOperation LoadSceneAsync(string sceneName)
-        {
-            LoadScene(sceneName);
-            return new AsyncOperation();
-        }
+        public static void LoadSceneAsync(string sceneName) => LoadScene(sceneName);
 
-        public static Scene GetActiveScene() => new Scene { buildIndex = Engine.SceneIndex, name = Engine.SceneName };
+        public static Scene GetActiveScene() => new Scene { buildIndex = Engine.SceneIndex };
     }
 }

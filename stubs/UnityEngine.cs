@@ -116,11 +116,9 @@ namespace UnityEngine
 
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
-        public string tag => gameObject.tag;
-        public override string name { get => gameObject.name; set => gameObject.name = value; }
+        public override string name => gameObject.name;
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-        public Component GetComponent(Type type) => gameObject.GetComponent(type);
         public Component GetComponentInChildren(Type type) => gameObject.GetComponentInChildren(type);
 
         internal Component Clone()
@@ -232,10 +230,7 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None, Backspace, Tab, Return, Escape, Space, UpArrow, DownArrow, RightArrow, LeftArrow,
-        A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-        Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-        F1, F2, F3, F4, F5, F6, F7, F8, F9, F10, F11, F12
+        Escape, R, F1
     }
 
     /// <summary>A key queued by the player is pressed and released within its frame.</summary>
@@ -260,7 +255,7 @@ namespace UnityEngine
         public static void DeleteAll() => Engine.prefs.Clear();
     }
 
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
     public static class Application
     {
@@ -281,8 +276,6 @@ namespace UnityEngine
         public static void Log(object message) => Engine.Log(message + "", false);
         public static void LogError(object message) => Engine.Log(message + "", true);
     }
-
-    public class AsyncOperation { }
 
     public class AudioSource : Behaviour
     {

@@ -68,17 +68,20 @@ public class GarageTests : GameTest
     }
 
     [Fact]
-    public void RankLevelsUpEveryPlayerLevelTimesThirtyKm()
+    public void RankLevelsUpEveryPlayerLevelTimesThirtyKmOnce()
     {
         Load("LevelFreeRide");
-        Do("move PoliceCar1000 0 0.5 31000", "wait 0.1");
-        Load("Garage");
-        Do("wait 0.1");
-        Assert.Equal("2", Label("playerLevelText").text);
-        Assert.Equal("Police Officer", Label("playerRankText").text);
-        Assert.Equal("1.00 / 60 KM", Label("kmCurrentRequiredText").text);
-        Assert.Equal(60, Script<Slider>("kmProgressBar").maxValue);
-        Assert.Equal(2, Int("playerLevel"));
+        Do("move PoliceCar1000 0 0.5 91000", "wait 0.1");
+        for (int visit = 1; visit <= 2; visit++)
+        {
+            Load("Garage");
+            Do("wait 0.1");
+            Assert.Equal("3", Label("playerLevelText").text);
+            Assert.Equal("Detective", Label("playerRankText").text);
+            Assert.Equal("1.00 / 90 KM", Label("kmCurrentRequiredText").text);
+            Assert.Equal(90, Script<Slider>("kmProgressBar").maxValue);
+            Assert.Equal(3, Int("playerLevel"));
+        }
     }
 
     [Fact]

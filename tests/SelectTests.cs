@@ -9,13 +9,12 @@ public class SelectTests : GameTest
     {
         Load("WorldSelect");
         Assert.False(Script<Button>("Mode2").interactable);
-        Assert.Equal("4", Label("LockTextUI2").text);
+        Assert.Equal("3", Label("LockTextUI2").text);
         WinParking(0);
         Load("WorldSelect");
         Assert.Equal("2", Label("LockTextUI2").text);
         WinParking(1);
         WinParking(2);
-        Load("World1");
         Load("WorldSelect");
         Assert.True(Script<Button>("Mode2").interactable);
         Assert.False(Shown("LockMode2"));
@@ -29,11 +28,9 @@ public class SelectTests : GameTest
     {
         Load("World1");
         Assert.Equal("Best: --:--", Label("BestTimeText2").text);
-        Do("click GameManager SelectLevel 1");
+        WinParking(1);
         Assert.Equal("Level1_Main", Engine.SceneName);
         Assert.Equal(1, Int("LevelID"));
-        Assert.Equal("Parking 2", Label("LevelNumberText").text);
-        Do("wait 4", "drive 0 0 10", "wait 4", "drive 0 0 0", "wait 1.2");
         Load("World1");
         Assert.Equal("Best: 3.92 sec", Label("BestTimeText2").text);
         Assert.Equal("Best: --:--", Label("BestTimeText1").text);

@@ -28,7 +28,7 @@ public class GaragePlayerRankLevelUpBasedOnKm : MonoBehaviour
     public virtual void Start()
     {
         this.distanceTravelled = PlayerPrefs.GetFloat("distanceTravelled");
-        this.kmCurrent = this.distanceTravelled / 1000;
+        this.kmCurrent = (this.distanceTravelled / 1000) - ((15 * this.playerLevel) * (this.playerLevel - 1));
     }
 
     public virtual void Update()
