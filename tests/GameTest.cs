@@ -50,11 +50,11 @@ public abstract class GameTest : IDisposable
     protected static int Int(string key) => PlayerPrefs.GetInt(key);
     protected static int Count(string log) => Engine.Logs.Count(l => l == log);
 
-    /// <summary>Wins level 1 of world 1 from its level select, as a person would.</summary>
-    protected static void WinParking(int level = 0)
+    /// <summary>Wins a parking level of world 1 from its level select, as a person would, setting off after the wait.</summary>
+    protected static void WinParking(int level = 0, int wait = 4)
     {
         Load("World1");
-        Do("click GameManager SelectLevel " + level, "wait 4", "drive 0 0 10", "wait 4", "drive 0 0 0", "wait 1.2");
+        Do("click GameManager SelectLevel " + level, "wait " + wait, "drive 0 0 10", "wait 4", "drive 0 0 0", "wait 1.2");
         Assert.True(Shown("Win"));
     }
 }

@@ -56,7 +56,9 @@ public class MenuTests : GameTest
         Do("click _GameManager VolumeControl 0.8");
         Assert.Equal(0.8f, AudioListener.volume);
         Assert.Equal(0.8f, PlayerPrefs.GetFloat("curVolume"));
-        Load("WorldSelect");
+        Load("Level1_Main");
+        Do("key Escape", "click GameManager LoadLevel WorldSelect");
+        Assert.Equal("WorldSelect", Engine.SceneName);
         Assert.Equal(1, AudioListener.volume);
         Assert.Equal(1, Time.timeScale);
     }
@@ -71,6 +73,8 @@ public class MenuTests : GameTest
         Assert.Equal(2, Count("Application.OpenURL: https://www.facebook.com/ExampleStudio/"));
         Assert.Single(Engine.Logs, l => l.StartsWith("Analytics event: Facebook Button Clicked"));
         Assert.Equal(1, Count("Application.OpenURL: https://example.com/help"));
+        Assert.Equal(1, Count("Application.OpenURL: http://twitter.com/home?status=https://play.google.com/store/apps/details?id=com.example.policecarsimulator"));
+        Assert.Equal(1, Count("Application.OpenURL: https://play.google.com/store/apps/details?id=com.samplegames.PoliceCarSimulator2016"));
         Assert.Equal(1, Count("Application.OpenURL: https://play.google.com/store/apps/details?id=com.samplegames.AceParking3D"));
         Assert.True(Shown("settingsScreen"));
     }

@@ -103,7 +103,7 @@ public class ModeTests : GameTest
     {
         Load("LevelFreeRide");
         Assert.Equal("0 / 3", Label("checkpointsGUIText").text);
-        Do("move PoliceCar1000 20 0.5 18", "wait 0.1", "move PoliceCar1000 20 0.5 60", "wait 0.1");
+        Do("move PoliceCar1000 20 0.5 18", "wait 0.1");
         Assert.Equal("1 / 3", Label("checkpointsGUIText").text);
         Do("move PoliceCar1000 20 0.5 40", "wait 0.1", "move PoliceCar1000 20 0.5 60", "wait 0.1");
         Assert.Equal("3 / 3", Label("checkpointsGUIText").text);
@@ -112,8 +112,9 @@ public class ModeTests : GameTest
     [Fact]
     public void FinishHidesTheHudAndTurnsTheCameraAroundItsTarget()
     {
-        Time.timeScale = 0;
-        Load("LevelFinished");
+        Load("Level1_Main");
+        Do("key Escape", "click GameManager LoadLevel LevelFinished");
+        Assert.Equal("LevelFinished", Engine.SceneName);
         Assert.Equal(1, Time.timeScale);
         Assert.False(Shown("GUI") || Shown("RCCui") || Shown("ArrowGameObject"));
         Transform camera = GameObject.Find("RCCMainCamera").transform;

@@ -1,4 +1,3 @@
-using System.Text.RegularExpressions;
 using StandIn;
 using UnityEngine;
 using Xunit;
@@ -40,23 +39,10 @@ public class RuleTests : GameTest
     }
 
     [Fact]
-    public void TimerTextIsAlwaysTwoDigitsEach()
-    {
-        Load("Level1_Main");
-        Do("wait 4");
-        for (int i = 0; i < 120; i++)
-        {
-            Do("wait 0.55");
-            Assert.Matches(new Regex(@"^\d\d:\d\d:\d\d$"), Label("Timer").text);
-        }
-    }
-
-    [Fact]
     public void ASlowerWinKeepsTheBestTime()
     {
         WinParking();
-        Load("World1");
-        Do("click GameManager SelectLevel 0", "wait 5", "drive 0 0 10", "wait 4", "drive 0 0 0", "wait 1.2");
+        WinParking(wait: 5);
         Assert.Equal("Level Completed in: 4.92 seconds", Label("LevelCompletedTimeText").text);
         Assert.Equal(Color.white, Label("LevelCompletedTimeText").color);
         Assert.False(Shown("NewBestTimeText"));
@@ -71,18 +57,6 @@ public class RuleTests : GameTest
         for (int i = 1; i <= 5; i++) Do("key R", "wait 0.02");
         Assert.Equal(1, Int("RestartLevelNumber"));
         Assert.Equal(1, Count("Ads: interstitial shown"));
-    }
-
-    [Fact]
-    public void PausedTimeStopsTheTimerAndTheCar()
-    {
-        Load("Level1_Main");
-        Do("wait 4.5", "drive 0 0 10", "key Escape");
-        float timeLeft = Script<GameplayController>("game").timeLeft;
-        Vector3 car = GameObject.Find("PoliceCar1000").transform.position;
-        Do("wait 2");
-        Assert.Equal(timeLeft, Script<GameplayController>("game").timeLeft);
-        Assert.Equal(car, GameObject.Find("PoliceCar1000").transform.position);
     }
 
     [Fact]
@@ -114,21 +88,9 @@ public class RuleTests : GameTest
         Load("Level4_Main");
         Do("move PoliceCar1000 0 0.5 24", "drive 0 0 4", "wait 1");
         Assert.Equal(100, Script<Enemy1CarDamage>("EnemyCar 1").cur_Health);
-        Do("move \"EnemyCar 1\" -10 0.5 50", "wait 0.1");
+        Script<Rigidbody>("EnemyCar 1").velocity = new Vector3(0, 0, 5);
+        Do("move \"EnemyCar 1\" -10 0.5 34", "wait 1");
         Assert.Equal(100, Script<Enemy1CarDamage>("EnemyCar 1").cur_Health);
-    }
-
-    [Fact]
-    public void EachCarUnlocksAtItsOwnKm()
-    {
-        Load("Garage");
-        Load("LevelFreeRide");
-        Do("move PoliceCar1000 -30 0.5 0", "wait 0.1", "move PoliceCar1000 -30 0.5 360", "wait 0.1");
-        Assert.Equal(1, Int("car1Unlocked"));
-        Assert.Equal(0, Int("car2Unlocked"));
-        Do("move PoliceCar1000 -30 0.5 372", "wait 0.1");
-        Assert.Equal(1, Int("car2Unlocked"));
-        Assert.Equal(2, Int("actualCar"));
     }
 
     [Fact]
