@@ -114,16 +114,19 @@ public static class Scenes
         O("GameManager").With<CompletedGameModes>().With<LevelLoader>().With<BackButton2Garage>().With<ResetSoundTime>();
         for (int n = 1; n <= 4; n++)
         {
-            O("Mode" + n).With<Button>().With<LevelLoader>().With<LevelSelect>(s => { s.worldNumber = n; s.numLevels = 3; });
+            O("Mode" + n).With<Button>().With<LevelLoader>().With(World(n));
             O("CompletedText" + n);
             if (n > 1) Labels(O("LockMode" + n), "LockTextUI" + n);
         }
         O("FreeRide").With<Button>().With<LevelLoader>();
     }
 
+    /// <summary>The inspector values of a world's LevelSelect: every world has three levels.</summary>
+    static Action<LevelSelect> World(int world) => s => { s.worldNumber = world; s.numLevels = 3; };
+
     static void LevelSelectScene<T>(int world) where T : Component, new()
     {
-        O("GameManager").With<LevelSelect>(s => { s.worldNumber = world; s.numLevels = 3; }).With<T>().With<BackButton2WorldSelect>();
+        O("GameManager").With(World(world)).With<T>().With<BackButton2WorldSelect>();
         Labels(null, "BestTimeText1", "BestTimeText2", "BestTimeText3");
     }
 
