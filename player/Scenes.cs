@@ -248,8 +248,13 @@ public static class Scenes
 
     static void FreeRide()
     {
-        Level("Free Ride", 600, 500, car => Damage(car.With<DistanceTravelled>().With<UnlockCarByPickUps>()));
-        O("FreeRide").With<UnlockCarByKm>().With<PickUpsManager>().With<FreeRideUnlimitedLife>().With<CheckPointsRemaining>().With<tutorialMessages>();
+        Level("Free Ride", 600, 500, car => Damage(car.With<DistanceTravelled>().With<UnlockCarByPickUps>(p => p.pickUpsNeededForCar1 = 5)));
+        O("FreeRide").With<UnlockCarByKm>(k =>
+            {
+                k.kmNeededForCar1 = 0.2f; k.kmNeededForCar2 = 0.4f; k.kmNeededForCar3 = 0.6f; k.kmNeededForCar4 = 0.8f;
+                k.kmNeededForCar5 = 1f; k.kmNeededForCar6 = 1.2f; k.kmNeededForCar7 = 1.4f; k.kmNeededForCar8 = 1.6f;
+            })
+            .With<PickUpsManager>().With<FreeRideUnlimitedLife>().With<CheckPointsRemaining>().With<tutorialMessages>();
         O("tutorialScreen").SetActive(false);
         Labels(null, "checkpointsGUIText", "pickUpCounterText", "kmTravelledText");
         GameObject collected = O("uiNewPickUpCollected");

@@ -44,7 +44,7 @@ ObjectiveManager objManager	;
 		if(inBound >= 4 && objectiveCompleted == false){			
 	objectiveCompleted = true;
 	objManager.isObjective1Completed = true;
-		}else{
+		}else if(inBound < 4){
 		objectiveCompleted = false;
 		}
 		

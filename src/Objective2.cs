@@ -33,7 +33,7 @@ ObjectiveManager objManager	;
 	    objectiveCompleted = true;
 		 objManager.isObjective2Completed = true;
 		
-		}else{
+		}else if(myTCounter < 4){
 		  
 		objectiveCompleted = false;
 		 }

@@ -34,7 +34,7 @@ public class Objective3 : MonoBehaviour {
 	    objectiveCompleted = true;
 		 objManager.isObjective3Completed = true;
 		
-		}else{
+		}else if(myTCounter < 4){
 		  
 		objectiveCompleted = false;
 		 }

@@ -1,4 +1,4 @@
-// Stand-in for UnityScript.Lang.Array: a list of objects that grows when an index past its end is set.
+// Stand-in for UnityScript.Lang.Array: a list of objects of the length it is made with.
 using System.Collections.Generic;
 
 namespace UnityScript.Lang
@@ -15,11 +15,7 @@ namespace UnityScript.Lang
         public object this[int index]
         {
             get => items[index];
-            set
-            {
-                while (items.Count <= index) items.Add(null);
-                items[index] = value;
-            }
+            set => items[index] = value;
         }
     }
 }

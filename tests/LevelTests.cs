@@ -54,7 +54,9 @@ public class LevelTests : GameTest
         Assert.True(Script<AudioSource>("Timer").isPlaying);
         Do("wait 10");
         Assert.True(Shown("Fail"));
+        Do("wait 1.1");
         Assert.Equal(0, Time.timeScale);
+        Assert.Equal(1, Count("Ads: interstitial shown"));
     }
 
     [Fact]

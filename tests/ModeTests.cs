@@ -71,10 +71,10 @@ public class ModeTests : GameTest
     [Fact]
     public void FreeRideCountsKmUnlocksCarsByDistanceAndNeverCrashes()
     {
-        Load("Garage");
         Load("LevelFreeRide");
         Do("move PoliceCar1000 -30 0.5 0", "drive 0 0 10", "wait 6");
         Assert.Equal("0.09 km", Label("kmTravelledText").text);
+        Assert.Equal(0, Int("car1Unlocked"));
         Do("wait 15");
         Assert.Equal(1, Int("car1Unlocked"));
         Assert.Equal(0, Int("car2Unlocked"));

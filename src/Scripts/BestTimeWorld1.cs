@@ -18,6 +18,8 @@ public class BestTimeWorld1 : MonoBehaviour
 	
 	public virtual void  Start (){
                 numLevels = PlayerPrefs.GetInt("TotalLevelsWorld1");
+                bestTimeLevel = new Array(numLevels + 1);
+                bestTimeText = new Array(numLevels + 1);
                      for(int i=1;i <= numLevels;i++){
 					bestTimeLevel[i] = PlayerPrefs.GetFloat("Level1_Main" + "_" + i + "_BestTime");
 		bestTimeText[i] = GameObject.Find("BestTimeText" + i).GetComponent<Text>();

@@ -406,12 +406,12 @@ if(help)
            }
 
 	public virtual IEnumerator CrashedMenu (){
-		Time.timeScale = 0;
 		gui.SetActive(false);
 		RCCui.SetActive(false);
         failScreen.SetActive (true);
         yield return new WaitForSeconds(1f);
 		AdMobinterstitialSHOW();
+		Time.timeScale = 0;
            }
 
 	public virtual void  AdMobinterstitialSHOW (){

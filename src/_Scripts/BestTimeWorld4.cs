@@ -17,6 +17,8 @@ public class BestTimeWorld4 : MonoBehaviour
     public virtual void Start()
     {
         this.numLevels = PlayerPrefs.GetInt("TotalLevelsWorld4");
+        this.bestTimeLevel = new Array(this.numLevels + 1);
+        this.bestTimeText = new Array(this.numLevels + 1);
         for (var j = 1; j <= this.numLevels; j++)
         {
             this.bestTimeLevel[j] = PlayerPrefs.GetFloat("Level4_Main" + "_" + j + "_BestTime");

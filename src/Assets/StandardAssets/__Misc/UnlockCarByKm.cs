@@ -43,14 +43,14 @@ public class UnlockCarByKm : MonoBehaviour
         car7Unlocked = PlayerPrefs.GetInt("car7Unlocked");
         car8Unlocked = PlayerPrefs.GetInt("car8Unlocked");
 
-        kmNeededForCar1 = PlayerPrefs.GetFloat("kmNeededForCar1");
-        kmNeededForCar2 = PlayerPrefs.GetFloat("kmNeededForCar2");
-        kmNeededForCar3 = PlayerPrefs.GetFloat("kmNeededForCar3");
-        kmNeededForCar4 = PlayerPrefs.GetFloat("kmNeededForCar4");
-        kmNeededForCar5 = PlayerPrefs.GetFloat("kmNeededForCar5");
-        kmNeededForCar6 = PlayerPrefs.GetFloat("kmNeededForCar6");
-        kmNeededForCar7 = PlayerPrefs.GetFloat("kmNeededForCar7");
-        kmNeededForCar8 = PlayerPrefs.GetFloat("kmNeededForCar8");
+        kmNeededForCar1 = PlayerPrefs.GetFloat("kmNeededForCar1", kmNeededForCar1);
+        kmNeededForCar2 = PlayerPrefs.GetFloat("kmNeededForCar2", kmNeededForCar2);
+        kmNeededForCar3 = PlayerPrefs.GetFloat("kmNeededForCar3", kmNeededForCar3);
+        kmNeededForCar4 = PlayerPrefs.GetFloat("kmNeededForCar4", kmNeededForCar4);
+        kmNeededForCar5 = PlayerPrefs.GetFloat("kmNeededForCar5", kmNeededForCar5);
+        kmNeededForCar6 = PlayerPrefs.GetFloat("kmNeededForCar6", kmNeededForCar6);
+        kmNeededForCar7 = PlayerPrefs.GetFloat("kmNeededForCar7", kmNeededForCar7);
+        kmNeededForCar8 = PlayerPrefs.GetFloat("kmNeededForCar8", kmNeededForCar8);
 	}
 	
 	void Update ()
