@@ -11,7 +11,7 @@ ObjectiveManager objManager	;
 
 
 	void Awake(){	
-	objManager = GameObject.Find("game").GetComponent (typeof (ObjectiveManager)) as ObjectiveManager;					
+	objManager = GameObject.Find("game").GetComponent<ObjectiveManager>();					
 	}
 
 

@@ -7,7 +7,7 @@ ObjectiveManager objManager	;
 	public bool objectiveCompleted;
 	
 	void Awake(){	
-	objManager = GameObject.Find("game").GetComponent (typeof (ObjectiveManager)) as ObjectiveManager;					
+	objManager = GameObject.Find("game").GetComponent<ObjectiveManager>();					
 	}
 
 	void Update () {

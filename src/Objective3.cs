@@ -7,7 +7,7 @@ public class Objective3 : MonoBehaviour {
 	public bool objectiveCompleted;
 
 		void Awake(){	
-	objManager = GameObject.Find("game").GetComponent (typeof (ObjectiveManager)) as ObjectiveManager;					
+	objManager = GameObject.Find("game").GetComponent<ObjectiveManager>();					
 	}
 
 	// Update is called once per frame

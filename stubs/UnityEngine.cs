@@ -73,10 +73,10 @@ namespace UnityEngine
         public T[] GetComponents<T>() => components.OfType<T>().ToArray();
         public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
 
-        public Component GetComponentInChildren(Type type)
+        public T GetComponentInChildren<T>()
         {
-            if (!activeInHierarchy) return null;
-            return GetComponent(type) ?? transform.children.Select(t => t.gameObject.GetComponentInChildren(type)).FirstOrDefault(c => c != null);
+            if (!activeInHierarchy) return default;
+            return GetComponent<T>() ?? transform.children.Select(t => t.gameObject.GetComponentInChildren<T>()).FirstOrDefault(c => c != null);
         }
 
         internal GameObject Copy(Transform parent, string copyName)
@@ -119,7 +119,7 @@ namespace UnityEngine
         public override string name => gameObject.name;
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-        public Component GetComponentInChildren(Type type) => gameObject.GetComponentInChildren(type);
+        public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
 
         internal Component Clone()
         {

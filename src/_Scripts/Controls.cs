@@ -17,7 +17,7 @@ public class Controls : MonoBehaviour
 
     public virtual void Start()
     {
-        this.carControllerV2Script = (RCCCarControllerV2) GameObject.FindGameObjectWithTag("car").GetComponent (typeof(RCCCarControllerV2));
+        this.carControllerV2Script = GameObject.FindGameObjectWithTag("car").GetComponent<RCCCarControllerV2>();
         this.gasPedalUI = GameObject.Find("Gas");
         this.brakePedalUI = GameObject.Find("Brake");
         if (this.controlsNumber <= 0)

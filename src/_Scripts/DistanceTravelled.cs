@@ -14,7 +14,7 @@ public class DistanceTravelled : MonoBehaviour
     public virtual void Awake()
     {
         this.kmTravelledText = GameObject.Find("kmTravelledText").GetComponent <Text>();
-        this.anyWheelCollider = (WheelCollider) this.GetComponentInChildren(typeof(WheelCollider));
+        this.anyWheelCollider = this.GetComponentInChildren<WheelCollider>();
     }
 
     public virtual void Start()

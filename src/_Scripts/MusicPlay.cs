@@ -8,12 +8,12 @@ public class MusicPlay : MonoBehaviour
     public virtual void Awake()
     {
         AudioListener.volume = PlayerPrefs.GetFloat("curVolume");
-        if ((Object) GameObject.Find("Music") != (Object) null)
+        if (GameObject.Find("Music") != null)
         {
-            this.musicBackground = (AudioSource) GameObject.Find("Music").GetComponent<AudioSource>();
+            this.musicBackground = GameObject.Find("Music").GetComponent<AudioSource>();
         }
 
-        if (((Object) this.musicBackground != (Object) null) && !this.musicBackground.isPlaying)
+        if ((this.musicBackground != null) && !this.musicBackground.isPlaying)
         {
             this.musicBackground.Play();
         }

@@ -64,9 +64,9 @@ public class UnlockCarByPickUps : MonoBehaviour {
 		iconSmallCar7 = GameObject.Find("iconSmallCar7");
 		iconSmallCar8 = GameObject.Find("iconSmallCar8");
 
-		pickUpCounterText = (GameObject.Find("pickUpCounterText").GetComponent<Text>() as Text);
+		pickUpCounterText = GameObject.Find("pickUpCounterText").GetComponent<Text>();
 
-		unlockCarMessagesScript = (GameObject.Find("GameManager").GetComponent<UnlockCarMessages>() as UnlockCarMessages);
+		unlockCarMessagesScript = GameObject.Find("GameManager").GetComponent<UnlockCarMessages>();
 
 	}
 

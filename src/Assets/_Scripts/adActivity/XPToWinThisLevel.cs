@@ -20,9 +20,9 @@ public class XPToWinThisLevel : MonoBehaviour {
 
 		xpTotal = PlayerPrefs.GetInt("xpTotal");
 
-		xpWonText = (GameObject.Find("XPWonText").GetComponent<Text>() as Text);
-		xpTotalText = (GameObject.Find("XPTotalText").GetComponent<Text>() as Text);
-		xpTotalGUIText = (GameObject.Find("XPTotalGUI").GetComponent<Text>() as Text);
+		xpWonText = GameObject.Find("XPWonText").GetComponent<Text>();
+		xpTotalText = GameObject.Find("XPTotalText").GetComponent<Text>();
+		xpTotalGUIText = GameObject.Find("XPTotalGUI").GetComponent<Text>();
 	}
 
 	public void Start () 

@@ -9,7 +9,7 @@ public GoogleMobileAdsDemoScript adMobScript;
 	public void Start () 
 	{
 
-		adMobScript = (GameObject.Find("_GameManager").GetComponent<GoogleMobileAdsDemoScript>() as GoogleMobileAdsDemoScript);
+		adMobScript = GameObject.Find("_GameManager").GetComponent<GoogleMobileAdsDemoScript>();
 		adMobScript.RequestBanner();
 		adMobScript.bannerView.Show();
 

@@ -9,7 +9,7 @@ public class Throw : MonoBehaviour {
 		
         if (Input.GetButtonDown("Fire1")) {
             Rigidbody instance;
-            instance = Instantiate(ball, transform.position, transform.rotation) as Rigidbody;
+            instance = Instantiate(ball, transform.position, transform.rotation);
             instance.velocity = transform.TransformDirection(Vector3.forward * throwPower);
            
         }
