@@ -75,7 +75,7 @@ public class PlayerCarDamage : MonoBehaviour {
 	CollisionHit();
 	cur_Health -= 10.0f;
 	float calcHealth;
-	calcHealth = (cur_Health / max_Health * 1.0f);
+	calcHealth = cur_Health / max_Health;
 	SetHealthBarValue (calcHealth);
 	hasCollided = true;
 	yield return new WaitForSeconds(1);

@@ -142,8 +142,6 @@ public class GameplayController : MonoBehaviour
 		}
 
 	public virtual void  Update (){
-		bool rid = true;
-
 		if(restartLevelNumber > 3 || restartLevelNumber <0){
 		   restartLevelNumber = 0;
 		}
@@ -187,11 +185,11 @@ if(setTimer){
 		}
 		
 		if(isTrailer){
-			if(carParked == rid && trailerParked == rid){
+			if(carParked && trailerParked){
 				NextLevel();
 			}
 		}
-		else if(carParked == rid){
+		else if(carParked){
 			NextLevel();
 		}
 		
@@ -298,8 +296,7 @@ if(help)
 
 	public virtual void  OnGUI (){
 		GUI.skin = skin;
-		string curTime = FormatTime();
-		timerText.text = "" + curTime;
+		timerText.text = FormatTime();
 		}
 
 	public virtual string  FormatTime (){

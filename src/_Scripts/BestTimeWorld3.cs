@@ -25,13 +25,11 @@ public class BestTimeWorld3 : MonoBehaviour
             this.bestTimeText[j] = GameObject.Find("BestTimeText" + j).GetComponent <Text>();
             if ((float) this.bestTimeLevel[j] == 0)
             {
-                var emptyText = (Text) this.bestTimeText[j];
-                emptyText.text = "Best: --:--";
+                ((Text) this.bestTimeText[j]).text = "Best: --:--";
             }
             else
             {
-                var timeText = (Text) this.bestTimeText[j];
-                timeText.text = ("Best: " + this.bestTimeLevel[j]) + " sec";
+                ((Text) this.bestTimeText[j]).text = ("Best: " + this.bestTimeLevel[j]) + " sec";
             }
         }
     }

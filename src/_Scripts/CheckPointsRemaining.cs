@@ -35,7 +35,7 @@ public class CheckPointsRemaining : MonoBehaviour
             this.checkpointsCompleted = 0;
         }
 
-        this.checkpointsGUIText.text = ((this.checkpointsCompleted + " / ") + this.checkpointsTotal) + "";
+        this.checkpointsGUIText.text = (this.checkpointsCompleted + " / ") + this.checkpointsTotal;
     }
 
     public virtual void Main()

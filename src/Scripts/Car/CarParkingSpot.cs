@@ -20,8 +20,6 @@ public class CarParkingSpot : MonoBehaviour
 
         Bounds myBounds;
 
-        float distance;
-
 
         GameObject playerObj = GameObject.FindGameObjectWithTag("car");
 

@@ -15,7 +15,7 @@ public class SocialNetworkConnect : MonoBehaviour
         {
             Dictionary<string, object> segments = new Dictionary<string, object>();
             segments.Add("Like Us on Facebook", 1);
-            var result = Analytics.CustomEvent("Facebook Button Clicked", segments);
+            Analytics.CustomEvent("Facebook Button Clicked", segments);
             Debug.Log("YES internet. Facebook button clicked, Analytics.CustomEvent SENT");
         }
     }

@@ -37,8 +37,7 @@ public class XPToWinThisLevel : MonoBehaviour {
 
 	public void Update () 
 	{
-		bool carParked = true;
-		if(gameScript.carParked == carParked && xpSaved == false)
+		if(gameScript.carParked && xpSaved == false)
 		{
 			SaveLevelExperienceToTotalXP();
 		}
