@@ -12,7 +12,7 @@ ObjectiveManager objManager	;
 
 	void Update () {
 	
-	int myTCounter = 0;
+	int myCounter = 0;
 	Bounds parkingBounds;
 	 
 	 GameObject myCar = GameObject.FindGameObjectWithTag("car");  
@@ -25,15 +25,15 @@ ObjectiveManager objManager	;
 		
 	    foreach(GameObject Go in Gos) { 
 	        if (parkingBounds.Contains (Go.transform.position))
-	            myTCounter++;
+	            myCounter++;
 		}
 		
 		
-		if(myTCounter >= 4 && objectiveCompleted == false){			
+		if(myCounter >= 4 && objectiveCompleted == false){			
 	    objectiveCompleted = true;
 		 objManager.isObjective2Completed = true;
 		
-		}else if(myTCounter < 4){
+		}else if(myCounter < 4){
 		  
 		objectiveCompleted = false;
 		 }

@@ -13,7 +13,7 @@ public class Objective3 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-	int myTCounter = 0;
+	int myCounter = 0;
 	Bounds parkingBounds;
 	 
 	 GameObject myCar = GameObject.FindGameObjectWithTag("car");  
@@ -26,15 +26,15 @@ public class Objective3 : MonoBehaviour {
 		
 	    foreach(GameObject Go in Gos) { 
 	        if (parkingBounds.Contains (Go.transform.position))
-	            myTCounter++;
+	            myCounter++;
 		}
 		
 		
-		if(myTCounter >= 4 && objectiveCompleted == false){			
+		if(myCounter >= 4 && objectiveCompleted == false){			
 	    objectiveCompleted = true;
 		 objManager.isObjective3Completed = true;
 		
-		}else if(myTCounter < 4){
+		}else if(myCounter < 4){
 		  
 		objectiveCompleted = false;
 		 }

@@ -19,22 +19,22 @@ public class parkingspot : MonoBehaviour
 		int total ;
 		total = 0;
 		Bounds parkingArea;
-		float test;
+		float velocity;
 		GameObject trailerObject = GameObject.FindGameObjectWithTag("trailer");
 
 		if(trailerObject){
 		parkingArea = GetComponent<Collider>().bounds;
 		GameObject[] sensors = GameObject.FindGameObjectsWithTag("sensor");
-		foreach(GameObject spot in sensors){
-			if(parkingArea.Contains(spot.transform.position)){
+		foreach(GameObject sensor in sensors){
+			if(parkingArea.Contains(sensor.transform.position)){
 				total++;
 			}
 		}
 
 	if(total >= 5){
-		test = trailerObject.GetComponent<Rigidbody>().velocity.magnitude * 3.6f;
+		velocity = trailerObject.GetComponent<Rigidbody>().velocity.magnitude * 3.6f;
 
-		if(test >= 0.5f){
+		if(velocity >= 0.5f){
 			gameScript.trailerParked = false;
 		}
 		else{

@@ -25,8 +25,8 @@ public class DistanceTravelled : MonoBehaviour
 
     public virtual void Update()
     {
-        var local = default(WheelHit);
-        this.isGrounded = this.anyWheelCollider.GetGroundHit(out local);
+        var hit = default(WheelHit);
+        this.isGrounded = this.anyWheelCollider.GetGroundHit(out hit);
         if (this.isGrounded)
         {
             this.distanceTravelled += Vector3.Distance(this.transform.position, this.lastPosition);

@@ -31,11 +31,11 @@ public class CarParkingSpot : MonoBehaviour
             myBounds = gameObject.GetComponent<Collider>().bounds;
 
             //Now let's get all gameobjects that are tagged 'carsensor', we tagged those objects. Now, loop trough all of them, checking if we are 'in bounds' of their position.
-            GameObject[] taggedObstacles2 = GameObject.FindGameObjectsWithTag("carsensor");
+            GameObject[] carSensors = GameObject.FindGameObjectsWithTag("carsensor");
 
-            foreach (GameObject cube in taggedObstacles2)
+            foreach (GameObject sensor in carSensors)
             {
-                if (myBounds.Contains(cube.transform.position))
+                if (myBounds.Contains(sensor.transform.position))
                 {
 
                     myNum++;
