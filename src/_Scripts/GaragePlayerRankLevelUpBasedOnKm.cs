@@ -117,7 +117,7 @@ public class GaragePlayerRankLevelUpBasedOnKm : MonoBehaviour
             this.playerRankText.text = "Bureau Chief";
         }
 
-        if (this.playerLevel >= 12)
+        if (this.playerLevel >= this.playerLevelMax)
         {
             this.playerRankText.text = "Chief of Department";
         }
