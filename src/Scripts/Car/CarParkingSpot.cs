@@ -16,7 +16,7 @@ public class CarParkingSpot : MonoBehaviour
     }
     void Update()
     {
-        int myNum = 0;
+        int myCounter = 0;
 
         Bounds myBounds;
 
@@ -38,12 +38,12 @@ public class CarParkingSpot : MonoBehaviour
                 if (myBounds.Contains(sensor.transform.position))
                 {
 
-                    myNum++;
+                    myCounter++;
 
                 }
             }
 
-            if (myNum >= 4)
+            if (myCounter >= 4)
             {
                 gameScript.carParked = true;
 
