@@ -1,15 +1,13 @@
 // Stand-in for UnityScript.Lang.Array: a list of objects of the length it is made with.
-using System.Collections.Generic;
-
 namespace UnityScript.Lang
 {
     public class Array
     {
-        readonly List<object> items = new List<object>();
+        readonly object[] items;
 
         public Array(int length)
         {
-            for (int i = 0; i < length; i++) items.Add(null);
+            items = new object[length];
         }
 
         public object this[int index]
